@@ -63,6 +63,21 @@ namespace Welbetor.IA.iPCS.CENTUMVP.HIS.AlarmSetpoint.UICPP
         }//Constructor
 
         //--------------------------------------------------------------
+        // Copy (For write)
+        //--------------------------------------------------------------
+        /// <summary>
+        /// Copy to the native record. At most 1024 characters of CommandArgs are written, and '\0'
+        /// fills the rest of the buffer.
+        /// </summary>
+        public unsafe void CopyTo(ASPSharedDataInternal* pMemoryArea)
+        {
+            pMemoryArea->ActiveWindowHandle = ActiveWindowHandle;
+            for (int i = 0; i < 1024; i++)
+                pMemoryArea->CommandArgs[i] = (i < CommandArgs.Length) ? CommandArgs[i] : '\0';
+            pMemoryArea->SessionID = SessionID;
+        }//CopyTo
+
+        //--------------------------------------------------------------
         // Destructor
         //--------------------------------------------------------------
         /// <summary>
