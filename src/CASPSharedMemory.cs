@@ -126,6 +126,23 @@ namespace Welbetor.IA.iPCS.CENTUMVP.HIS.AlarmSetpoint.UICPP
                 SharedMemoryRangeUtil.MakeRangeString("ASP_UI_SHARED_MEMORY_MUTEX"),
                 out is_new_object,
                 MutexSecurityUtil.GetMutexSecurity());
+
+            //--------------------------------------------------------------
+            //  Create Shared Memory
+            //--------------------------------------------------------------
+            // Every process opens the same named mapping, backed by the paging file. When the
+            // mapping or its view fails, the pointers stay null.
+            m_hMemoryArea = CASPSharedMemoryWrapper.CreateFileMapping(
+                (void*)-1, //INVALID_HANDLE_VALUE
+                null,
+                CASPSharedMemoryWrapper.PAGE_READWRITE,
+                0,
+                (uint)sizeof(ASPSharedDataInternal),
+                SharedMemoryRangeUtil.MakeRangeString("ASP_UI_SHARED_MEMORY"));
+
+            if (m_hMemoryArea != null)
+                m_pMemoryArea = (ASPSharedDataInternal*)CASPSharedMemoryWrapper.MapViewOfFile(
+                    m_hMemoryArea, CASPSharedMemoryWrapper.FILE_MAP_ALL_ACCESS, 0, 0, UIntPtr.Zero);
         }//Constructor
 
         /// <summary>
