@@ -98,3 +98,50 @@ int CloseHandle(void *handle)
 {
     return close((int)(intptr_t)handle - 1) == 0;
 }
+
+/*--------------------------------------------------------------
+ * user32: a plain table of minimized windows, no real windows
+ *--------------------------------------------------------------*/
+#define MAX_WINDOWS 64
+static void *minimized[MAX_WINDOWS];
+static int minimized_count;
+static void *foreground;
+
+static int find_minimized(void *window)
+{
+    for (int i = 0; i < minimized_count; i++)
+        if (minimized[i] == window)
+            return i;
+    return -1;
+}
+
+int IsIconic(void *window)
+{
+    return find_minimized(window) >= 0;
+}
+
+/* Commands 2, 6 and 7 minimize the window, the others restore it. */
+int ShowWindow(void *window, int command)
+{
+    if (window == NULL)
+        return 0;
+
+    int i = find_minimized(window);
+    if (command == 2 || command == 6 || command == 7)
+    {
+        if (i < 0 && minimized_count < MAX_WINDOWS)
+            minimized[minimized_count++] = window;
+    }
+    else if (i >= 0)
+        minimized[i] = minimized[--minimized_count];
+    return 1;
+}
+
+int SetForegroundWindow(void *window)
+{
+    if (window == NULL)
+        return 0;
+
+    foreground = window;
+    return 1;
+}
