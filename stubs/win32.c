@@ -11,7 +11,6 @@
 /*--------------------------------------------------------------
  * kernel32: file mapping
  *--------------------------------------------------------------*/
-/* A mapping handle is the object's descriptor plus one, so it is never NULL. */
 #define MAX_VIEWS 64
 static struct { void *addr; size_t length; } views[MAX_VIEWS];
 
@@ -55,6 +54,7 @@ void *CreateFileMappingW(void *file, void *attributes, uint32_t protect,
         close(fd);
         return NULL;
     }
+    /* The handle is the object's descriptor plus one, so it is never NULL. */
     return (void *)(intptr_t)(fd + 1);
 }
 
