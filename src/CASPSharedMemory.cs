@@ -168,10 +168,17 @@ namespace Welbetor.IA.iPCS.CENTUMVP.HIS.AlarmSetpoint.UICPP
             }
 
             //--------------------------------------------------------------
+            // Close Mutex
             // [MEMO]
             //    The mutex object's release is not needed
             //    (this mutex has been created without initial owner attribute.)
+            //    Only its handle is closed.
             //--------------------------------------------------------------
+            if (m_mutex != null)
+            {
+                m_mutex.Close();
+                m_mutex = null;
+            }
         }//Cleanup
 
         /// <summary>
@@ -234,8 +241,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.HIS.AlarmSetpoint.UICPP
         {
             if (disposing)
             {
-                // Native resources are released only on an explicit Dispose. The mutex is not
-                // closed here.
+                // Native resources and the mutex handle are released only on an explicit Dispose.
                 Cleanup();
             }
         }//Dispose

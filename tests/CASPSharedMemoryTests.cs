@@ -1,5 +1,7 @@
 using System;
+using System.Reflection;
 using System.Threading;
+using Microsoft.Win32.SafeHandles;
 using Welbetor.IA.iPCS.CENTUMVP.HIS.AlarmSetpoint.Common.Lock;
 using Xunit;
 
@@ -53,7 +55,11 @@ namespace Welbetor.IA.iPCS.CENTUMVP.HIS.AlarmSetpoint.UICPP.Tests
                 Assert.Equal("-abandoned", read.CommandArgs);
                 Assert.Equal(7, read.SessionID);
 
+                SafeWaitHandle mutex_handle = ((Mutex)typeof(CASPSharedMemory)
+                    .GetField("m_mutex", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(shared_memory)).SafeWaitHandle;
                 shared_memory.Cleanup();
+                Assert.True(mutex_handle.IsClosed);
                 Assert.Null(shared_memory.GetActiveASPWindowInfo());
                 shared_memory.Cleanup();
             }
