@@ -62,7 +62,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.HIS.AlarmSetpoint.UICPP
         public bool ActivateASPWindow(IntPtr pWndHnd)
         {
             // A minimized window is restored first with ShowWindow command value 1, then brought
-            // to the front. True is returned only when OpxSetForegroundWindow reports nonzero. The
+            // to the front. True is returned only when SetForegroundWindow reports nonzero. The
             // handle is not checked for zero or validity here.
             IntPtr pWnd = pWndHnd;
 
@@ -75,7 +75,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.HIS.AlarmSetpoint.UICPP
             //----------------------------------------------------------
             // Activate
             //----------------------------------------------------------
-            if (CWindowPositionMoverWrapper.OpxSetForegroundWindow(pWnd) != 0)
+            if (CWindowPositionMoverWrapper.SetForegroundWindow(pWnd) != 0)
                 return true;
             else
                 return false;

@@ -14,7 +14,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.HIS.AlarmSetpoint.UICPP
         [DllImport("user32.dll")]
         public static extern int ShowWindow(IntPtr hWnd, int nCmdShow);
 
-        [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
-        public static extern int OpxSetForegroundWindow(IntPtr hWnd);
+        [DllImport("user32.dll")]
+        public static extern int SetForegroundWindow(IntPtr hWnd);
     }
 }
