@@ -53,7 +53,6 @@ namespace Welbetor.IA.iPCS.CENTUMVP.HIS.AlarmSetpoint.UICPP
             //
             // So this code catch this exception and discard it.
             //--------------------------------------------------------------
-            AbandonedMutexException abandoned_mutex_exception = null;
 
             //--------------------------------------------------------------
             // Before locking...
@@ -76,8 +75,6 @@ namespace Welbetor.IA.iPCS.CENTUMVP.HIS.AlarmSetpoint.UICPP
             {
                 // The abandoned case is logged and swallowed, so Lock returns normally while
                 // holding the mutex, the same as after a plain wait.
-                abandoned_mutex_exception = e;
-
                 LogUtil.Write(PlatformLogType.DEBUG, "AbandonedMutexException was raised while locking Shared Memory. It may because of unexpected exit of previous process. The exception information may includes the previous process's exception information as follows:");
                 LogUtil.Write(PlatformLogType.DEBUG, e);
                 LogUtil.Write(PlatformLogType.INFORMATION, "process continues because this exception is because of previous process.");
@@ -163,7 +160,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.HIS.AlarmSetpoint.UICPP
 
             if (m_hMemoryArea != null)
             {
-                CASPSharedMemoryWrapper.CloseHandle((void*)m_hMemoryArea);
+                CASPSharedMemoryWrapper.CloseHandle(m_hMemoryArea);
                 m_hMemoryArea = null;
             }
 

@@ -64,18 +64,17 @@ namespace Welbetor.IA.iPCS.CENTUMVP.HIS.AlarmSetpoint.UICPP
             // A minimized window is restored first with ShowWindow command value 1, then brought
             // to the front. True is returned only when SetForegroundWindow reports nonzero. The
             // handle is not checked for zero or validity here.
-            IntPtr pWnd = pWndHnd;
 
             //----------------------------------------------------------
             // If iconized, restore.
             //----------------------------------------------------------
-            if (CWindowPositionMoverWrapper.IsIconic(pWnd) != 0)
-                CWindowPositionMoverWrapper.ShowWindow(pWnd, 1);
+            if (CWindowPositionMoverWrapper.IsIconic(pWndHnd) != 0)
+                CWindowPositionMoverWrapper.ShowWindow(pWndHnd, 1);
 
             //----------------------------------------------------------
             // Activate
             //----------------------------------------------------------
-            if (CWindowPositionMoverWrapper.SetForegroundWindow(pWnd) != 0)
+            if (CWindowPositionMoverWrapper.SetForegroundWindow(pWndHnd) != 0)
                 return true;
             else
                 return false;
